@@ -16,6 +16,6 @@ internal struct ForgeTypeId
 	[SpecialName]
 	public static unsafe void Release(ForgeTypeId* A_0)
 	{
-		Module1.ery(A_0);
+		Module1.DestroyForgeTypeId(A_0);
 	}
 }

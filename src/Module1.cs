@@ -56,938 +56,787 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* EncodePointer(void* _Ptr);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe PartitionId* ComparePartitionIds(PartitionId* p0, PartitionId* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ReferenceableClass* GetLinkTarget(ProxyLink* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ReferenceableClass* RetainReferenceable(ReferenceableClass* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ProxyLink* ConstructProxyLink(ProxyLink* p0, ReferenceableClass* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe FailureMessageKey* CopyFailureMessageKey(FailureMessageKey* p0, FailureMessageKey* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteSized(void* p0, ulong p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0, ulong p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.up* ConstructAtlString(ATL.up* p0, char* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyAtlString(ATL.uq* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.IAtlStringMgr* AfxGetStringManager();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.uq* ConstructAtlString(ATL.uq* p0, ATL.IAtlStringMgr* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* @new(ulong p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int CompareExchangeUInt32(uint* p0, uint p1, uint p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.uv* ConstructAtlString(ATL.uv* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.ux* ConstructAtlString(ATL.ux* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.uz* ConstructAtlString(ATL.uz* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vb* ConstructAtlString(ATL.vb* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.ve* ConstructAtlString(ATL.ve* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vg* ConstructAtlString(ATL.vg* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vi* ConstructAtlString(ATL.vi* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vk* ConstructAtlString(ATL.vk* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vm* ConstructAtlString(ATL.vm* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vo* ConstructAtlString(ATL.vo* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vq* ConstructAtlString(ATL.vq* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vs* ConstructAtlString(ATL.vs* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vu* ConstructAtlString(ATL.vu* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vw* ConstructAtlString(ATL.vw* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.vy* ConstructAtlString(ATL.vy* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wa* ConstructAtlString(ATL.wa* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wc* ConstructAtlString(ATL.wc* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.we* ConstructAtlString(ATL.we* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wg* ConstructAtlString(ATL.wg* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wi* ConstructAtlString(ATL.wi* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wk* ConstructAtlString(ATL.wk* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wm* ConstructAtlString(ATL.wm* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.wo* ConstructAtlString(ATL.wo* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* p0, uint p1, uint p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CAtlComModule* ConstructAtlComModule(ATL.CAtlComModule* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyAtlComModule(ATL.CAtlComModule* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void TermAtlComModule(ATL.CAtlComModule* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe _Cvtvec* GetLocaleCvtvec(std._Locinfo* p0, _Cvtvec* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ushort* GetLocaleDays(std._Locinfo* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ushort* GetLocaleMonths(std._Locinfo* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ApplicationException* CopyApplicationException(ApplicationException* p0, ApplicationException* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int CompareExchangeUInt64(ulong* p0, ulong p1, ulong p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int AtomicUpdateUInt64(ulong* p0, ulong p1, ulong p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int CompareExchangeInt32(int* p0, int p1, int p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int AtomicUpdateUInt32(uint* p0, uint p1, uint p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint AtomicFetchAdd(std.aem* p0, uint p1, std.memory_order p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.up* ConstructAtlString(ATL.up* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* GetProcessHeap();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void FreeMemory(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int UnregisterClassW(char* p0, HINSTANCE__* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int HeapDestroy(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* HeapAlloc(void* p0, uint p1, ulong p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void AfxThrowMemoryException();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* HeapReAlloc(void* p0, uint p1, void* p2, ulong p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint SysStringByteLen(char* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void AfxThrowOleException(int p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ReleaseBStr(char* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern uint GetLastError();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyApplicationException(ApplicationException* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ulong HeapSize(void* p0, uint p1, void* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ReleaseNarrowString(sbyte* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void ReportNativeError();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void _invoke_watson(char* p0, char* p1, char* p2, uint p3, ulong p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* ConstructAString(AString* p0, AString* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* ConstructAString(AString* p0, std.ch p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyAString(AString* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int HeapFree(void* p0, uint p1, void* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* calloc(ulong p0, ulong p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyForgeTypeId(ForgeTypeId* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void PoolFree(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* PoolAlloc(ulong p0, void* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void PoolFree(void* p0, void* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetOptionsRotation(TextNoteOptions* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetOptionsRotation(TextNoteOptions* p0, double p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe HorizontalTextAlignment.Enum GetOptionsHorizontalAlignment(TextNoteOptions* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe VerticalTextAlignment.Enum GetOptionsVerticalAlignment(TextNoteOptions* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool GetOptionsKeepReadable(TextNoteOptions* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetOptionsKeepReadable(TextNoteOptions* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe DiscardedObjectsHospice* GetDiscardedObjectsHospice(RevitApplication* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* AllocateTreeNode(TreeNodeAllocator* p0, uint p1, ulong p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ulong GetTreeNodeSize(TreeNodeAllocator* p0, ulong p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void FreeTreeNode(TreeNodeAllocator* p0, void* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ParamFormatting* CopyParamFormatting(ParamFormatting* p0, ParamFormatting* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool TestNativeBuffer(sbyte* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* ResolveNativeBuffer(sbyte* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyParamFormatting(ParamFormatting* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyFormattedText(FormattedText* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* GetHospiceLock(DiscardedObjectsHospice* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* GetRuntimeClassName(ARuntimeClass* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetRuntimeClass1();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetBaseRuntimeClass(ARuntimeClass* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetObjectRuntimeClass(AObject* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* GetNativeModuleState();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetRuntimeClass2();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetTextNoteFormattedText(TextNote* p0, FormattedText* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe asj* GetTextNoteFormattedText(TextNote* p0, asj* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void RemoveTextNoteLeaders(TextNote* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe Leader* AddTextNoteLeader(TextNote* p0, TextNoteLeaderTypes.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe asm* GetTextNoteLeaders(TextNote* p0, asm* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TextNote* CreateTextNote(ADocument* p0, ElementId p1, XYZUtils.XYZ* p2, double p3, AString* p4, TextNoteOptions* p5);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TextNote* CreateTextNote(ADocument* p0, ElementId p1, XYZUtils.XYZ* p2, double p3, AString* p4, ElementId p5);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TextNote* CreateTextNote(ADocument* p0, ElementId p1, XYZUtils.XYZ* p2, AString* p3, TextNoteOptions* p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TextNote* CreateTextNote(ADocument* p0, ElementId p1, XYZUtils.XYZ* p2, AString* p3, ElementId p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetLeftAttachment(TextNote* p0, LeaderAtachement.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe LeaderAtachement.Enum GetLeftAttachment(TextNote* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetRightAttachment(TextNote* p0, LeaderAtachement.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe LeaderAtachement.Enum GetRightAttachment(TextNote* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int GetLeaderCount(TextNote* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetOptionsVerticalAlignment(TextNoteOptions* p0, VerticalTextAlignment.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetOptionsHorizontalAlignment(TextNoteOptions* p0, HorizontalTextAlignment.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetOptionsTypeId(TextNoteOptions* p0, ElementId p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ElementId* GetOptionsTypeId(TextNoteOptions* p0, ElementId* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TextNoteOptions* ConstructTextNoteOptions(TextNoteOptions* p0, ElementId p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TextNoteOptions* ConstructTextNoteOptions(TextNoteOptions* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool IsApplicationAvailable();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe RevitApplication* GetRevitApplication();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetRuntimeClass3();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetRuntimeClass4();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe LayoutRecord* GetTextElementLayout(TextElement* p0, LayoutRecord* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetMinimumAllowedWidth(ControlledConstDocAccess* p0, ElementId* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetMaximumAllowedWidth(ControlledConstDocAccess* p0, ElementId* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetMinimumAllowedWidth(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetMaximumAllowedWidth(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool GetKeepRotatedTextReadable(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetKeepRotatedTextReadable(TextElement* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool HasTextElementFlag(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetTextElementVerticalAlignment(TextElement* p0, VerticalTextAlignment.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe VerticalTextAlignment.Enum GetTextElementVerticalAlignment(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetTextElementHorizontalAlignment(TextElement* p0, HorizontalTextAlignment.Enum p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe HorizontalTextAlignment.Enum GetTextElementHorizontalAlignment(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetTextElementText(TextElement* p0, AString* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* GetTextElementText(TextElement* p0, AString* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetTextElementCoord(TextElement* p0, XYZUtils.XYZ* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe XYZUtils.XYZ* GetTextElementCoord(TextElement* p0, XYZUtils.XYZ* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetTextElementWidth(TextElement* p0, double p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetTextElementWidth(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe double GetTextElementHeight(TextElement* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe XYZUtils.XYZ* GetTextElementBaseDirection(TextElement* p0, XYZUtils.XYZ* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe XYZUtils.XYZ* GetTextElementUpDirection(TextElement* p0, XYZUtils.XYZ* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* AssignAString(AString* p0, AString* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetRuntimeClass5();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool IsValidLabelFormatting(ADocument* p0, SessionRecord* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetLabelFormatting(TagNote* p0, SessionRecord* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe oa* GetLabelParameterIds(TagNote* p0, oa* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool IsLabelCreationAllowed(ADocument* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe TagNote* CreateAnnotationLabel(ADocument* p0, ElementId p1, XYZUtils.XYZ* p2, SessionRecord* p3, ElementId p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe asg* GetLabelFormatting(TagNote* p0, asg* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetLabelFlag(TagNote* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool GetLabelFlag(TagNote* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ElementId* ConstructElementId(ElementId* p0, long p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe InternalAPIMapsInitializer* ConstructMapsInitializer(InternalAPIMapsInitializer* p0, APIUnmanagedBoxes.UnmanagedBoxHandle* p1, ARuntimeClass* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ARuntimeClass* GetRuntimeClass6();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe InternalAPIMapsInitializer* ConstructMapsInitializer(InternalAPIMapsInitializer* p0, ARuntimeClass* p1, void* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe char* GetAStringChars(AString* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int* _errno();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _invalid_parameter_noinfo();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ForgeTypeId* CopyForgeTypeId(ForgeTypeId* p0, ForgeTypeId* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* ConstructAString(AString* p0, sbyte* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void FreeAligned(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* AllocAligned(ulong p0, ulong p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ElementId* ConstructElementId(ElementId* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* MoveAString(AString* p0, AString* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AString* ConstructAString(AString* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* _getFiberPtrId();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _cexit();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void Sleep(uint p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void abort();
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void __security_init_cookie();
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _Init_thread_wait_v2();
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _Init_thread_notify();
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _Init_thread_unlock();
 
-    [MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig)]
+    [DllImport("HostNative", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _Init_thread_lock();
 

@@ -27,6 +27,6 @@ internal struct UnmanagedBoxHandle
 	[SpecialName]
 	public unsafe static void Release(UnmanagedBoxHandle* A_0)
 	{
-		Module1.egu((UnmanagedBoxData*)A_0);
+		Module1.DestroyUnmanagedBox((UnmanagedBoxData*)A_0);
 	}
 }

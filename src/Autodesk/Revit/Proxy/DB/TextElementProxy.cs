@@ -6,6 +6,22 @@ namespace Autodesk.Revit.Proxy.DB;
 internal class TextElementProxy : ElementProxy
 {
 	/// <summary>
+	/// The owned flag goes to the base proxy, which frees the native element only when it owns it.
+	/// </summary>
+	internal unsafe TextElementProxy(TextElement* @object, [MarshalAs(UnmanagedType.U1)] bool owned)
+		: base(@object, owned)
+	{
+	}
+
+	/// <summary>
+	/// Without an owned flag the base proxy's default ownership applies.
+	/// </summary>
+	internal unsafe TextElementProxy(TextElement* @object)
+		: base(@object)
+	{
+	}
+
+	/// <summary>
 	/// Explicit dispose path; finalization is suppressed since cleanup already ran.
 	/// </summary>
 	private void DestroyInstance()

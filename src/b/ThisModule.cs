@@ -1,0 +1,8 @@
+namespace b;
+
+/// <summary>
+/// Marker type whose Module is this module, for resolving its method tokens.
+/// </summary>
+internal class ThisModule
+{
+}
