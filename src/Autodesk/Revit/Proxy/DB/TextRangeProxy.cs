@@ -12,6 +12,14 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected unsafe TextRange* m_pOwnedObject;
 
+        /// <summary>
+        /// Finalization frees the range too, through the non-disposing path.
+        /// </summary>
+        ~TextRangeProxy()
+        {
+            Dispose(false);
+        }
+
         private void DestroyOwned()
         {
             ReleaseUnmanagedResources(true);
