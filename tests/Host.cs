@@ -20,6 +20,17 @@ internal static class Host
     internal static extern long HostEmptyHospice();
 
     /// <summary>
+    /// Text on the host's heap, as the host's values own it.
+    /// </summary>
+    internal static unsafe char* Text(string text)
+    {
+        char* chars = (char*)Module1.@new((ulong)(text.Length + 1) * 2);
+        text.AsSpan().CopyTo(new Span<char>(chars, text.Length));
+        chars[text.Length] = '\0';
+        return chars;
+    }
+
+    /// <summary>
     /// Live blocks of the host's heap, once every pending finalizer has run.
     /// </summary>
     internal static long Blocks()

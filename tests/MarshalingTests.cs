@@ -10,17 +10,6 @@ using Xunit;
 public unsafe class MarshalingTests
 {
     /// <summary>
-    /// Text on the host's heap, as the host's values own it.
-    /// </summary>
-    private static char* HostText(string text)
-    {
-        char* chars = (char*)Module1.@new((ulong)(text.Length + 1) * 2);
-        text.AsSpan().CopyTo(new Span<char>(chars, text.Length));
-        chars[text.Length] = '\0';
-        return chars;
-    }
-
-    /// <summary>
     /// A native array of count elements of the given size: first, last and end pointers.
     /// </summary>
     private static long* NativeArray(int count, int elementSize)
@@ -211,9 +200,9 @@ public unsafe class MarshalingTests
             "APIParamFormattingProxyTypeConverter::ManagedToNative",
         };
         ManagedProxyToNativeParameter param = new ManagedProxyToNativeParameter("document", ManagedProxyToNativeOption.ThrowOnNull);
+        long* native = stackalloc long[1];
         for (int i = 0; i < NullConversions.Length; i++)
         {
-            long* native = stackalloc long[1];
             *native = 0x1234;
             Action<ManagedProxyToNativeParameter, IntPtr> convert = NullConversions[i];
             ArgumentNullExceptionProxy thrown = Assert.Throws<ArgumentNullExceptionProxy>(() => convert(param, (IntPtr)native));
@@ -240,7 +229,7 @@ public unsafe class MarshalingTests
         Assert.True(empty.getNativeObjectAsFormattedText() == null);
 
         long* text = (long*)Module1.@new(24);
-        text[0] = (long)HostText("owned");
+        text[0] = (long)Host.Text("owned");
         holder = (long)text;
         FormattedTextProxy owner = null;
         Module1.MarshalFormattedTextToManaged((asj*)&holder, ref owner, default(_api_proxytype_tag_owner));
@@ -250,13 +239,13 @@ public unsafe class MarshalingTests
         Assert.Equal(before, Host.Blocks());
 
         long* formatting = (long*)Module1.PoolAlloc(112, null);
-        formatting[0] = (long)HostText("Area");
+        formatting[0] = (long)Host.Text("Area");
         holder = (long)formatting;
         Assert.True(Module1.GetOwned((asf*)&holder) == (ParamFormatting*)formatting);
         Module1.ResetOwned((asf*)&holder);
         Assert.Equal(0, holder);
         text = (long*)Module1.@new(24);
-        text[0] = (long)HostText("reset");
+        text[0] = (long)Host.Text("reset");
         holder = (long)text;
         Assert.True(Module1.GetOwned((asj*)&holder) == (FormattedText*)text);
         Module1.ResetOwned((asj*)&holder);
@@ -266,7 +255,7 @@ public unsafe class MarshalingTests
 
         // Without bit 1 the object is only destroyed; with it the block is freed too.
         text = (long*)Module1.@new(24);
-        text[0] = (long)HostText("destroyed");
+        text[0] = (long)Host.Text("destroyed");
         Module1.DeletingDestructor((FormattedText*)text, 0);
         Assert.Equal(0, text[0]);
         Assert.Equal(before + 1, Host.Blocks());
@@ -274,7 +263,7 @@ public unsafe class MarshalingTests
         foreach (uint flags in new[] { 1u, 5u })
         {
             formatting = (long*)Module1.PoolAlloc(112, null);
-            formatting[0] = (long)HostText("Volume");
+            formatting[0] = (long)Host.Text("Volume");
             Module1.DeletingDestructor((ParamFormatting*)formatting, flags);
         }
 
@@ -337,7 +326,7 @@ public unsafe class MarshalingTests
         for (int i = 0; i < 2; i++)
         {
             long* formatting = (long*)Module1.PoolAlloc(112, null);
-            formatting[0] = (long)HostText(names[i]);
+            formatting[0] = (long)Host.Text(names[i]);
             ((long*)holders[0])[i] = (long)formatting;
         }
 

@@ -6,14 +6,6 @@ using Xunit;
 /// </summary>
 public unsafe class NativeHelperTests
 {
-    private static char* HostText(string text)
-    {
-        char* chars = (char*)Module1.@new((ulong)(text.Length + 1) * 2);
-        text.AsSpan().CopyTo(new Span<char>(chars, text.Length));
-        chars[text.Length] = '\0';
-        return chars;
-    }
-
     [Fact]
     public void StorageIsTakenAndGivenBackByTheSameSizedPath()
     {
@@ -149,7 +141,7 @@ public unsafe class NativeHelperTests
     public void NativeValuesAreReleasedOrShared()
     {
         long before = Host.Blocks();
-        long typeId = (long)HostText("autodesk.spec:length");
+        long typeId = (long)Host.Text("autodesk.spec:length");
         ForgeTypeId.Release((ForgeTypeId*)&typeId);
         Assert.Equal(0, typeId);
 
@@ -162,10 +154,10 @@ public unsafe class NativeHelperTests
         Assert.Equal(1, *count);
         std.exception_ptr.Destroy((std.exception_ptr*)other);
 
-        long message = (long)HostText("The server is out of disk space.");
+        long message = (long)Host.Text("The server is out of disk space.");
         Module1.DestroyException((RevitServerLowDiskSpaceNativeException*)&message);
         Assert.Equal(0, message);
-        message = (long)HostText("The central model is missing.");
+        message = (long)Host.Text("The central model is missing.");
         Module1.DestroyException((CentralModelMissingException*)&message);
         Assert.Equal(before, Host.Blocks());
         Assert.NotEqual(Module1.GetErrorCode((RevitServerLowDiskSpaceNativeException*)null),
