@@ -272,6 +272,21 @@ EXPORT void _cexit(void)
     fflush(NULL);
 }
 
+/* ---- Proxy links and runtime classes: each holds the address of what it leads to ---- */
+
+typedef struct { void *target; } ProxyLink;
+typedef struct { void *base; } RuntimeClass;
+
+EXPORT void *GetLinkTarget(ProxyLink *link)
+{
+    return link->target;
+}
+
+EXPORT void *GetBaseRuntimeClass(RuntimeClass *runtime_class)
+{
+    return runtime_class->base;
+}
+
 /* ---- The application and its hospice for objects discarded by finalizers ---- */
 
 typedef struct Node { struct Node *next; void *object; } Node;

@@ -138,10 +138,22 @@ public unsafe class NativeHelperTests
     }
 
     [Fact]
+    public void LinksAndRuntimeClassesLeadToWhatTheyHold()
+    {
+        long target = 7, link = (long)&target;
+        Assert.True(Module1.ResolveProxyLink((er*)&link) == (he*)&target);
+        Assert.True(Module1.ResolveProxyLink((eq*)&link) == (hg*)&target);
+
+        long baseClass = 0, derived = (long)&baseClass;
+        Assert.True(Module1.GetBaseClass((ARuntimeClass*)&derived) == (ARuntimeClass*)&baseClass);
+        Assert.True(Module1.GetBaseClass((ARuntimeClass*)&baseClass) == null);
+    }
+
+    [Fact]
     public void NativeValuesAreReleasedOrShared()
     {
         long before = Host.Blocks();
-        long typeId = (long)Host.Text("autodesk.spec:length");
+        long typeId = (long)Host.Text("spec:length");
         ForgeTypeId.Release((ForgeTypeId*)&typeId);
         Assert.Equal(0, typeId);
 
