@@ -1,6 +1,6 @@
 using System;
 
-namespace vc.cppcli.attributes.u {
+namespace vc.cppcli.attributes.u.useless {
 
 	/// <summary>
 	/// AllowMultiple lets one assembly carry several markers, one per parent namespace.
