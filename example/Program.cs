@@ -12,7 +12,7 @@ internal static class Program
     {
         string text = args.Length > 0 ? args[0] : "Level 1 - North";
         long id = args.Length > 1 ? long.Parse(args[1]) : 314;
-        Console.WriteLine($"module loaded: {Module1.dfe} load, startup complete {Module1.IsStartupComplete()}");
+        Console.WriteLine($"module loaded: {Module1.loadCount} load, startup complete {Module1.IsStartupComplete()}");
 
         TextNote* note = (TextNote*)Module1.@new(8);
         TextNoteProxy proxy = (TextNoteProxy)Module1.TextNoteProxy_TextNote_Creator(note, true);

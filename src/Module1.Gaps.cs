@@ -20,44 +20,44 @@ internal partial class Module1
     /// Set once the default app-domain startup has run; cleared when the runtime is shut down.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool dfb;
+    internal static bool defaultDomainStarted;
 
     /// <summary>
     /// Set once the managed per-process startup (the module's exit list and initialisers) has run.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool dfd;
+    internal static bool managedStartupComplete;
 
     /// <summary>
     /// How many loads of the module are live.
     /// </summary>
     [FixedAddressValueType]
-    internal static int dfe;
+    internal static int loadCount;
 
     /// <summary>
     /// Set when this module started the native runtime, so it must also tear it down.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool dfg;
+    internal static bool ownsNativeRuntime;
 
     /// <summary>
     /// Set once the native startup has run.
     /// </summary>
     [FixedAddressValueType]
-    internal static bool dfj;
+    internal static bool nativeStartupComplete;
 
     /// <summary>
     /// The module's exit list, as __onexitbegin_app_domain, __onexitend_app_domain and
     /// __exit_list_size_app_domain are the app domain's: encoded begin and end, and capacity.
     /// </summary>
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* dhg;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
 
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* dhk;
+    internal static unsafe delegate*<void>* __onexitend_m;
 
     [FixedAddressValueType]
-    internal static ulong dhh;
+    internal static ulong __exit_list_size_m;
 
     /// <summary>
     /// The reason of the native DllMain call in progress; none is in progress at first.
@@ -97,7 +97,7 @@ internal partial class Module1
     /// The module's initialisation. The fields start from their initial values; then each stage
     /// records its failure message before it runs, so a throw reports the stage it came from.
     /// </summary>
-    internal static unsafe void eov(b.LanguageSupport* h)
+    internal static unsafe void InitializeModule(b.LanguageSupport* h)
     {
         ResetFlagFf();
         ResetFlagDew();
@@ -120,12 +120,12 @@ internal partial class Module1
     /// startup already in progress elsewhere is refused), then the managed per-process startup:
     /// the module's exit list and its initialisers.
     /// </summary>
-    internal static unsafe void eoh()
+    internal static unsafe void InitializeDefaultAppDomain()
     {
         if (ShouldRunManagedExit())
         {
             initProgress = b.Progress.Started;
-            if (IsNativeStartupPending() && !dfj)
+            if (IsNativeStartupPending() && !nativeStartupComplete)
             {
                 if (__scrt_current_native_startup_state == __scrt_native_startup_state.initializing)
                 {
@@ -133,21 +133,21 @@ internal partial class Module1
                 }
 
                 __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-                dfg = true;
+                ownsNativeRuntime = true;
                 __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-                dfj = true;
+                nativeStartupComplete = true;
             }
 
-            if (IsManagedStartupPending() && !dfd)
+            if (IsManagedStartupPending() && !managedStartupComplete)
             {
                 _initatexit_m();
                 InitializeStringManager();
                 RegisterAtExit();
-                dfd = true;
+                managedStartupComplete = true;
             }
 
             KeepAliveCookie(null);
-            dfb = true;
+            defaultDomainStarted = true;
             initProgress = b.Progress.Finished;
         }
     }
@@ -173,7 +173,7 @@ internal partial class Module1
         if (IsStartupComplete())
         {
             RunExitCallback(null);
-            dfb = false;
+            defaultDomainStarted = false;
         }
 
         finalProgress = b.Progress.Finished;
@@ -189,19 +189,19 @@ internal partial class Module1
         bool locked = TryEnterMonitor();
         try
         {
-            if (dhg != null)
+            if (__onexitbegin_m != null)
             {
-                delegate*<void>* begin = (delegate*<void>*)DecodePointer(dhg);
-                ulong count = (ulong)((delegate*<void>*)DecodePointer(dhk) - begin);
-                if (count == dhh)
+                delegate*<void>* begin = (delegate*<void>*)DecodePointer(__onexitbegin_m);
+                ulong count = (ulong)((delegate*<void>*)DecodePointer(__onexitend_m) - begin);
+                if (count == __exit_list_size_m)
                 {
-                    dhh *= 2;
-                    begin = (delegate*<void>*)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(dhh * 8)).ToPointer();
-                    dhg = (delegate*<void>*)EncodePointer(begin);
+                    __exit_list_size_m *= 2;
+                    begin = (delegate*<void>*)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(__exit_list_size_m * 8)).ToPointer();
+                    __onexitbegin_m = (delegate*<void>*)EncodePointer(begin);
                 }
 
                 begin[count] = (delegate*<void>)EncodePointer(func);
-                dhk = (delegate*<void>*)EncodePointer(begin + count + 1);
+                __onexitend_m = (delegate*<void>*)EncodePointer(begin + count + 1);
                 result = 0;
             }
         }
@@ -231,7 +231,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _exit_callback()
     {
-        RunExitList(ref dhg, ref dhk, ref dhh);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size_m);
     }
 
     /// <summary>
@@ -268,7 +268,7 @@ internal partial class Module1
     /// <summary>
     /// Stores the lock object behind managedHandle.
     /// </summary>
-    internal static unsafe void epk(object value)
+    internal static unsafe void StoreLockObject(object value)
     {
         managedHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
@@ -276,7 +276,7 @@ internal partial class Module1
     /// <summary>
     /// The lock object, or null when there is none.
     /// </summary>
-    internal static object epl()
+    internal static object GetLockObject()
     {
         ValueType handle = GetManagedHandleValue();
         return handle == null ? null : ((GCHandle)handle).Target;
@@ -285,7 +285,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the lock object's handle.
     /// </summary>
-    internal static unsafe void epm()
+    internal static unsafe void FreeLockObject()
     {
         GCHandle.FromIntPtr((IntPtr)managedHandle).Free();
         managedHandle = null;
@@ -294,7 +294,7 @@ internal partial class Module1
     /// <summary>
     /// Registered by RegisterAtExit: at exit, undoes what the string-manager initialiser did.
     /// </summary>
-    internal static unsafe void dns()
+    internal static unsafe void DetachStringManager()
     {
         fixed (ATL.CNilStringData* data = &nilStringData)
         {
@@ -305,7 +305,7 @@ internal partial class Module1
     /// <summary>
     /// The string-manager initialiser: the nil string data gets the host's string manager.
     /// </summary>
-    internal static unsafe void doa()
+    internal static unsafe void AttachStringManager()
     {
         fixed (ATL.CNilStringData* data = &nilStringData)
         {
@@ -316,7 +316,7 @@ internal partial class Module1
     /// <summary>
     /// Fills the string with a copy of the managed string's characters.
     /// </summary>
-    internal static unsafe void djt(ATL.up* h, string pString)
+    internal static unsafe void FillAtlString(ATL.up* h, string pString)
     {
         fixed (char* chars = pString)
         {
@@ -324,7 +324,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dyu(ATL.aci* h)
+    internal static unsafe void ClearAtlAci(ATL.aci* h)
     {
         *(long*)h = 0;
     }
@@ -332,7 +332,7 @@ internal partial class Module1
     /// <summary>
     /// Length error: the count is too large for an allocation.
     /// </summary>
-    internal static void doy()
+    internal static void ThrowLengthError()
     {
         throw new OverflowException("The count is too large for an allocation.");
     }
@@ -341,12 +341,12 @@ internal partial class Module1
     /// Allocates a block of 4096 bytes or more, aligned to 32 bytes: 39 extra bytes leave room for
     /// the alignment and, just before the returned address, the pointer that new returned.
     /// </summary>
-    internal static unsafe void* edf(ulong _Bytes)
+    internal static unsafe void* AllocateLargeStorage(ulong _Bytes)
     {
         ulong blockSize = _Bytes + 39;
         if (blockSize <= _Bytes)
         {
-            doy();
+            ThrowLengthError();
         }
 
         void* block = @new(blockSize);
@@ -357,9 +357,9 @@ internal partial class Module1
 
     /// <summary>
     /// Frees what AllocateStorage gave for the same byte size: a block of 4096 bytes or more goes
-    /// back through the pointer that edf stored before it.
+    /// back through the pointer that AllocateLargeStorage stored before it.
     /// </summary>
-    internal static unsafe void ecs(void* _Ptr, ulong _Bytes)
+    internal static unsafe void FreeStorage(void* _Ptr, ulong _Bytes)
     {
         if (_Bytes >= 4096)
         {
@@ -374,7 +374,7 @@ internal partial class Module1
     /// Copies count bytes when they fit in the destination's capacity and returns 0; otherwise
     /// copies nothing and returns ERANGE (34).
     /// </summary>
-    internal static unsafe int enu(void* _Dst, ulong _DstSize, void* _Src, ulong _Count)
+    internal static unsafe int memmove_s(void* _Dst, ulong _DstSize, void* _Src, ulong _Count)
     {
         if (_Count > _DstSize)
         {
@@ -388,7 +388,7 @@ internal partial class Module1
     /// <summary>
     /// The elements hold nothing to release, so destroying one does nothing.
     /// </summary>
-    internal static unsafe void elw(std.atj* _Ptr)
+    internal static unsafe void DestroyInPlace(std.atj* _Ptr)
     {
     }
 
@@ -396,7 +396,7 @@ internal partial class Module1
     /// Constructs a map node's value: the key from the key tuple, then an empty exception-pointer
     /// reference after it.
     /// </summary>
-    internal static unsafe void elz(atu* _Al, std.atz* _Ptr, std.piecewise_construct_t* _Segment_tag, std.ats* _Val1_tuple,
+    internal static unsafe void ConstructNodeValue(atu* _Al, std.atz* _Ptr, std.piecewise_construct_t* _Segment_tag, std.ats* _Val1_tuple,
         std.ExceptionPtrRef* _Val2_tuple)
     {
         *(ARuntimeClass**)_Ptr = *GetTupleValue(_Val1_tuple);
@@ -406,7 +406,7 @@ internal partial class Module1
     /// <summary>
     /// Largest number of map nodes whose bytes a 32-bit count can hold.
     /// </summary>
-    internal static unsafe uint emr(atu* _Al)
+    internal static unsafe uint MaxNodeCount(atu* _Al)
     {
         return MaxCount() / TreeNodeSize;
     }
@@ -414,7 +414,7 @@ internal partial class Module1
     /// <summary>
     /// A map's head node: its three links point at itself, it is black and it is the nil node.
     /// </summary>
-    internal static unsafe std.atr* enb(atu* _Al)
+    internal static unsafe std.atr* AllocateHeadNode(atu* _Al)
     {
         void** head = (void**)@new(TreeNodeSize);
         head[0] = head;
@@ -425,7 +425,7 @@ internal partial class Module1
         return (std.atr*)head;
     }
 
-    internal static unsafe void eig(ask* h, ask* other)
+    internal static unsafe void CopyValue(ask* h, ask* other)
     {
         *(long*)h = *(long*)other;
     }
@@ -433,7 +433,7 @@ internal partial class Module1
     /// <summary>
     /// The target box keeps its own handle and now refers to the source's target.
     /// </summary>
-    internal static unsafe void egv(UnmanagedBoxData* h, UnmanagedBoxData* r)
+    internal static unsafe void AssignUnmanagedBox(UnmanagedBoxData* h, UnmanagedBoxData* r)
     {
         GCHandle target = GCHandle.FromIntPtr(new IntPtr(*(long*)h));
         target.Target = GCHandle.FromIntPtr(new IntPtr(*(long*)r)).Target;
@@ -442,24 +442,16 @@ internal partial class Module1
     /// <summary>
     /// The running application, or null when none runs.
     /// </summary>
-    internal static unsafe RevitApplication* dlp()
+    internal static unsafe RevitApplication* GetRunningApplication()
     {
         return IsApplicationAvailable() ? GetRevitApplication() : null;
-    }
-
-    /// <summary>
-    /// The application's hospice for native objects discarded by finalizers.
-    /// </summary>
-    internal static unsafe DiscardedObjectsHospice* dhu(RevitApplication* application)
-    {
-        return GetDiscardedObjectsHospice(application);
     }
 
     /// <summary>
     /// Hands the object to the hospice under the hospice's lock: a node of two pointers, the
     /// hospice's previous list and the object, becomes the head of its list.
     /// </summary>
-    internal static unsafe void cyc(DiscardedObjectsHospice* hospice, void* nativeObject)
+    internal static unsafe void AddToHospice(DiscardedObjectsHospice* hospice, void* nativeObject)
     {
         DiscardedObjectsHospice.CriticalBlock block;
         ConstructCriticalBlock(&block, (_RTL_CRITICAL_SECTION*)GetHospiceLock(hospice));
@@ -480,7 +472,7 @@ internal partial class Module1
     /// Whether a finalizer may delete a native object right here: only where managed code may run.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool dlo()
+    internal static bool CanDeleteInFinalizer()
     {
         return __scrt_is_safe_for_managed_code();
     }
@@ -488,7 +480,7 @@ internal partial class Module1
     /// <summary>
     /// Replaces the native string with a copy of the managed one.
     /// </summary>
-    internal static unsafe void eed(string managedObj, AString* nativeObj, ManagedProxyToNativeParameter convParam)
+    internal static unsafe void ConvertStringToNative(string managedObj, AString* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         AString value;
         ConstructAString(&value, managedObj);
@@ -496,12 +488,12 @@ internal partial class Module1
         DestroyAString(&value);
     }
 
-    internal static unsafe void edq(ElementIdProxy managedObj, ElementId* nativeObj, ManagedProxyToNativeParameter convParam)
+    internal static unsafe void ConvertElementIdToNative(ElementIdProxy managedObj, ElementId* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         ConstructElementId(nativeObj, managedObj.Value);
     }
 
-    internal static unsafe void edu(XYZProxy managedObj, XYZUtils.XYZ* nativeObj, ManagedProxyToNativeParameter convParam)
+    internal static unsafe void ConvertXYZToNative(XYZProxy managedObj, XYZUtils.XYZ* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         double* coordinates = (double*)nativeObj;
         coordinates[0] = managedObj.X;
@@ -513,17 +505,17 @@ internal partial class Module1
     /// Native elements belong to their document, so the proxies made here do not own them; a null
     /// native pointer gives a null proxy.
     /// </summary>
-    internal static unsafe void edj(TagNote* nativeObj, ref AnnotationLabelProxy managedObj)
+    internal static unsafe void ConvertAnnotationLabelToManaged(TagNote* nativeObj, ref AnnotationLabelProxy managedObj)
     {
         managedObj = nativeObj == null ? null : (AnnotationLabelProxy)AnnotationLabelProxy_TagNote_Creator(nativeObj, false);
     }
 
-    internal static unsafe void eeo(TextNote* nativeObj, ref TextNoteProxy managedObj)
+    internal static unsafe void ConvertTextNoteToManaged(TextNote* nativeObj, ref TextNoteProxy managedObj)
     {
         managedObj = nativeObj == null ? null : (TextNoteProxy)TextNoteProxy_TextNote_Creator(nativeObj, false);
     }
 
-    internal static unsafe void een(Leader* nativeObj, ref LeaderProxy managedObj)
+    internal static unsafe void ConvertLeaderToManaged(Leader* nativeObj, ref LeaderProxy managedObj)
     {
         managedObj = nativeObj == null ? null : new LeaderProxy(nativeObj);
     }
@@ -531,12 +523,12 @@ internal partial class Module1
     /// <summary>
     /// The proxy takes over what the holder owned, and the holder is left empty.
     /// </summary>
-    internal static unsafe void eel(asj* nativeObj, ref FormattedTextProxy managedObj)
+    internal static unsafe void ConvertFormattedTextToManaged(asj* nativeObj, ref FormattedTextProxy managedObj)
     {
         managedObj = new FormattedTextProxy(ReleaseOwned(nativeObj), true);
     }
 
-    internal static unsafe void edr(asf* nativeObj, ref AnnotationLabelParameterFormattingProxy managedObj)
+    internal static unsafe void ConvertParamFormattingToManaged(asf* nativeObj, ref AnnotationLabelParameterFormattingProxy managedObj)
     {
         managedObj = new AnnotationLabelParameterFormattingProxy(ReleaseOwned(nativeObj), true);
     }
@@ -553,7 +545,7 @@ internal partial class Module1
     /// <summary>
     /// The proxies take over the formattings that the array's holders own.
     /// </summary>
-    internal static unsafe void ehd(asg* nativeObj, ref IList<AnnotationLabelParameterFormattingProxy> managedObj,
+    internal static unsafe void ConvertLabelFormattingsToManaged(asg* nativeObj, ref IList<AnnotationLabelParameterFormattingProxy> managedObj,
         _api_proxytype_tag_ownerarr _Constant_2)
     {
         std70.atd it, first, end;
@@ -572,7 +564,7 @@ internal partial class Module1
         managedObj = list;
     }
 
-    internal static unsafe void egc(oa* nativeObj, ref IList<ElementIdProxy> managedObj, _api_proxytype_tag_arr _Constant_2)
+    internal static unsafe void ConvertElementIdsToManaged(oa* nativeObj, ref IList<ElementIdProxy> managedObj, _api_proxytype_tag_arr _Constant_2)
     {
         std70.ate it, first, end;
         BeginChecked(nativeObj, &it);
@@ -587,7 +579,7 @@ internal partial class Module1
         managedObj = list;
     }
 
-    internal static unsafe void efn(LayoutRecord* nativeObj, ref IList<XYZProxy> managedObj, _api_proxytype_tag_arr _Constant_2)
+    internal static unsafe void ConvertLayoutToManaged(LayoutRecord* nativeObj, ref IList<XYZProxy> managedObj, _api_proxytype_tag_arr _Constant_2)
     {
         std70.atf it, first, end;
         BeginChecked(nativeObj, &it);
@@ -603,7 +595,7 @@ internal partial class Module1
         managedObj = list;
     }
 
-    internal static unsafe void ehu(asm* nativeObj, ref IList<LeaderProxy> managedObj, _api_proxytype_tag_arr _Constant_2)
+    internal static unsafe void ConvertLeadersToManaged(asm* nativeObj, ref IList<LeaderProxy> managedObj, _api_proxytype_tag_arr _Constant_2)
     {
         std70.atg it, first, end;
         BeginChecked(nativeObj, &it);
@@ -613,7 +605,7 @@ internal partial class Module1
         for (; !IteratorEquals(&it, &end); Increment(&it))
         {
             LeaderProxy item = null;
-            een(*Dereference(&it), ref item);
+            ConvertLeaderToManaged(*Dereference(&it), ref item);
             list.Add(item);
         }
 
@@ -625,7 +617,7 @@ internal partial class Module1
     /// ConvertParamFormattingToNative; a null item that those rules let through leaves its slot zeroed.
     /// The record's first, last and end pointers are set to the new storage.
     /// </summary>
-    internal static unsafe void ehh(ref IList<AnnotationLabelParameterFormattingProxy> managedObj, SessionRecord* nativeObj,
+    internal static unsafe void ConvertLabelFormattingsToNative(ref IList<AnnotationLabelParameterFormattingProxy> managedObj, SessionRecord* nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr _Constant_8)
     {
         ulong count = (ulong)managedObj.Count;

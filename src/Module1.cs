@@ -887,13 +887,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The first 64-bit word is zeroed before djt fills the string, so djt always starts from an
+    /// The first 64-bit word is zeroed before FillAtlString fills the string, so it always starts from an
     /// empty object rather than from stale memory.
     /// </summary>
     internal static unsafe AString* ConstructAString(AString* h, string pString)
     {
         *(long*)h = 0L;
-        djt((ATL.up*)h, pString);
+        FillAtlString((ATL.up*)h, pString);
         return h;
     }
 
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterAtExit()
     {
-        _atexit_m(&dns);
+        _atexit_m(&DetachStringManager);
     }
 
     internal static unsafe ATL.IAtlStringMgr* GetStringManagerInterface(ATL.CAtlStringMgr* h)
@@ -1079,7 +1079,7 @@ internal partial class Module1
 
     internal static unsafe ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* ConstructStringMgrInitializer(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* h)
     {
-        doa();
+        AttachStringManager();
         return h;
     }
 
@@ -1090,7 +1090,7 @@ internal partial class Module1
 
     internal static unsafe void InitializeStringManager()
     {
-        doa();
+        AttachStringManager();
     }
 
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* h)
@@ -1505,7 +1505,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyAtlAci(ATL.aci* h)
     {
-        dyu(h);
+        ClearAtlAci(h);
     }
 
     /// <summary>
@@ -1725,7 +1725,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The extra slot is for the terminator. Counts above the signed 64-bit maximum go to doy
+    /// The extra slot is for the terminator. Counts past the signed 64-bit maximum go to ThrowLengthError
     /// before the doubling, which would otherwise overflow. A capacity of 15 allocates 16 chars,
     /// that is 32 bytes.
     /// </summary>
@@ -1735,7 +1735,7 @@ internal partial class Module1
         ulong _Count = (ulong)*(long*)_Capacity;
         if (_Count > 9223372036854775807)
         {
-            doy();
+            ThrowLengthError();
         }
 
         void* result = AllocateStorage(_Count * 2);
@@ -1858,7 +1858,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateForCapacity(std.sq* _Al, char* _Old_ptr, ulong _Capacity)
     {
-        ecs(_Old_ptr, (_Capacity + 1) * 2);
+        FreeStorage(_Old_ptr, (_Capacity + 1) * 2);
     }
 
     internal static unsafe void SwapProxy(std.cc* h, std.cc* _Right)
@@ -1870,7 +1870,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateForCapacity(std.sf* _Al, sbyte* _Old_ptr, ulong _Capacity)
     {
-        ecs(_Old_ptr, (_Capacity + 1) * 1);
+        FreeStorage(_Old_ptr, (_Capacity + 1) * 1);
     }
 
     internal static unsafe void AssignChar(sbyte* _Left, sbyte* _Right)
@@ -1918,7 +1918,7 @@ internal partial class Module1
         ulong _Num_wide_blocks = (ulong)*(long*)_Count;
         if (_Num_wide_blocks > 9223372036854775807)
         {
-            doy();
+            ThrowLengthError();
         }
 
         return (char*)AllocateStorage(_Num_wide_blocks * 2);
@@ -1990,18 +1990,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void Deallocate(std.sq* h, char* _Ptr, ulong _Count)
     {
-        ecs(_Ptr, _Count * 2);
+        FreeStorage(_Ptr, _Count * 2);
     }
 
     internal static unsafe void Deallocate(std.sf* h, sbyte* _Ptr, ulong _Count)
     {
-        ecs(_Ptr, _Count * 1);
+        FreeStorage(_Ptr, _Count * 1);
     }
 
     /// <summary>
-    /// A zero request returns null without allocating. Requests of 4096 bytes or more go to edf;
-    /// smaller ones use plain new. The matching free must use the same path, which ecs receives the
-    /// byte size to choose.
+    /// A zero request returns null without allocating. Requests of 4096 bytes or more go to
+    /// AllocateLargeStorage; smaller ones use plain new. The matching free must use the same path,
+    /// which FreeStorage receives the byte size to choose.
     /// </summary>
     internal static unsafe void* AllocateStorage(ulong _Bytes)
     {
@@ -2012,7 +2012,7 @@ internal partial class Module1
 
         if (_Bytes >= 4096)
         {
-            void* result = edf(_Bytes);
+            void* result = AllocateLargeStorage(_Bytes);
             return result;
         }
 
@@ -2025,7 +2025,7 @@ internal partial class Module1
     {
         if (_Count > 9223372036854775807)
         {
-            doy();
+            ThrowLengthError();
         }
 
         return (char*)AllocateStorage(_Count * 2);
@@ -2038,13 +2038,13 @@ internal partial class Module1
 
 
     /// <summary>
-    /// Counts above the signed maximum go to doy before the doubling.
+    /// Counts above the signed maximum go to ThrowLengthError before the doubling.
     /// </summary>
     internal static ulong GetWideByteCount(ulong _Count)
     {
         if (_Count > 9223372036854775807)
         {
-            doy();
+            ThrowLengthError();
         }
 
         return _Count * 2;
@@ -2333,7 +2333,7 @@ internal partial class Module1
             managedObj)
     {
         _api_proxytype_tag_ownerarr _Constant_2;
-        ehd(nativeObj, ref managedObj, _Constant_2);
+        ConvertLabelFormattingsToManaged(nativeObj, ref managedObj, _Constant_2);
     }
 
     internal static unsafe void MarshalDocumentToNative(ref Autodesk.Revit.Proxy.DB.DocumentProxy managedObj, ADocument** nativeObj,
@@ -2345,13 +2345,13 @@ internal partial class Module1
     internal static unsafe void MarshalElementIdToNative(ref Autodesk.Revit.Proxy.DB.ElementIdProxy managedObj, ElementId* nativeObj,
         ManagedProxyToNativeParameter convParam)
     {
-        edq(managedObj, nativeObj, convParam);
+        ConvertElementIdToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void MarshalXYZToNative(ref Autodesk.Revit.Proxy.DB.XYZProxy managedObj, XYZUtils.XYZ* nativeObj,
         ManagedProxyToNativeParameter convParam)
     {
-        edu(managedObj, nativeObj, convParam);
+        ConvertXYZToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void MarshalLabelFormattingsToNative(
@@ -2359,20 +2359,20 @@ internal partial class Module1
             managedObj, SessionRecord* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         _api_proxytype_tag_arr _Constant_8;
-        ehh(ref managedObj, nativeObj, convParam, _Constant_8);
+        ConvertLabelFormattingsToNative(ref managedObj, nativeObj, convParam, _Constant_8);
     }
 
     internal static unsafe void MarshalAnnotationLabelToManaged(TagNote* nativeObj,
         ref Autodesk.Revit.Proxy.DB.AnnotationLabelProxy managedObj)
     {
-        edj(nativeObj, ref managedObj);
+        ConvertAnnotationLabelToManaged(nativeObj, ref managedObj);
     }
 
     internal static unsafe void MarshalElementIdsToManaged(oa* nativeObj,
         ref System.Collections.Generic.IList<Autodesk.Revit.Proxy.DB.ElementIdProxy> managedObj)
     {
         _api_proxytype_tag_arr _Constant_10;
-        egc(nativeObj, ref managedObj, _Constant_10);
+        ConvertElementIdsToManaged(nativeObj, ref managedObj, _Constant_10);
     }
 
     internal static unsafe void MarshalDoubleToManaged(double* nativeObj, ref double managedObj)
@@ -2392,7 +2392,7 @@ internal partial class Module1
 
     internal static unsafe void MarshalStringToNative(ref string managedObj, AString* nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        eed(managedObj, nativeObj, convParam);
+        ConvertStringToNative(managedObj, nativeObj, convParam);
     }
 
     /// <summary>
@@ -2433,7 +2433,7 @@ internal partial class Module1
         ref System.Collections.Generic.IList<Autodesk.Revit.Proxy.DB.XYZProxy> managedObj)
     {
         _api_proxytype_tag_arr _Constant_20;
-        efn(nativeObj, ref managedObj, _Constant_20);
+        ConvertLayoutToManaged(nativeObj, ref managedObj, _Constant_20);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -2468,7 +2468,7 @@ internal partial class Module1
 
     internal static unsafe void MarshalTextNoteToManaged(TextNote* nativeObj, ref Autodesk.Revit.Proxy.DB.TextNoteProxy managedObj)
     {
-        eeo(nativeObj, ref managedObj);
+        ConvertTextNoteToManaged(nativeObj, ref managedObj);
     }
 
     internal static unsafe void MarshalTextNoteOptionsToNative(ref Autodesk.Revit.Proxy.DB.TextNoteOptionsProxy managedObj,
@@ -2481,7 +2481,7 @@ internal partial class Module1
         ref System.Collections.Generic.IList<Autodesk.Revit.Proxy.DB.LeaderProxy> managedObj)
     {
         _api_proxytype_tag_arr _Constant_30;
-        ehu(nativeObj, ref managedObj, _Constant_30);
+        ConvertLeadersToManaged(nativeObj, ref managedObj, _Constant_30);
     }
 
     internal static unsafe void MarshalLeaderTypeToNative(ref Autodesk.Revit.Proxy.DB.TextNoteLeaderTypesProxy managedObj,
@@ -2492,7 +2492,7 @@ internal partial class Module1
 
     internal static unsafe void MarshalLeaderToManaged(Leader* nativeObj, ref Autodesk.Revit.Proxy.DB.LeaderProxy managedObj)
     {
-        een(nativeObj, ref managedObj);
+        ConvertLeaderToManaged(nativeObj, ref managedObj);
     }
 
     /// <summary>
@@ -2506,7 +2506,7 @@ internal partial class Module1
         }
         else
         {
-            eel(nativeObj, ref managedObj);
+            ConvertFormattedTextToManaged(nativeObj, ref managedObj);
         }
     }
 
@@ -2608,7 +2608,7 @@ internal partial class Module1
     internal static unsafe ask* ConstructCopy(ask* h, ask* other)
     {
         *(long*)h = 0;
-        eig(h, other);
+        CopyValue(h, other);
         return h;
     }
 
@@ -2668,19 +2668,19 @@ internal partial class Module1
     internal static unsafe void MarshalElementIdToNative(Autodesk.Revit.Proxy.DB.ElementIdProxy managedObj, ElementId* nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_elementid _Constant_5)
     {
-        edq(managedObj, nativeObj, convParam);
+        ConvertElementIdToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void MarshalXYZToNative(Autodesk.Revit.Proxy.DB.XYZProxy managedObj, XYZUtils.XYZ* nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_xyz _Constant_5)
     {
-        edu(managedObj, nativeObj, convParam);
+        ConvertXYZToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void MarshalAnnotationLabelToManaged(TagNote* nativeObj, ref Autodesk.Revit.Proxy.DB.AnnotationLabelProxy managedObj,
         _api_proxytype_tag_refclass _Constant_4)
     {
-        edj(nativeObj, ref managedObj);
+        ConvertAnnotationLabelToManaged(nativeObj, ref managedObj);
     }
 
     internal static unsafe void MarshalDoubleToManaged(double* nativeObj, ref double managedObj, _api_proxytype_tag_implicit _Constant_4)
@@ -2702,7 +2702,7 @@ internal partial class Module1
     internal static unsafe void MarshalStringToNative(string managedObj, AString* nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_astring _Constant_5)
     {
-        eed(managedObj, nativeObj, convParam);
+        ConvertStringToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void MarshalHorizontalAlignmentToManaged(HorizontalTextAlignment.Enum* nativeObj,
@@ -2767,7 +2767,7 @@ internal partial class Module1
     internal static unsafe void MarshalTextNoteToManaged(TextNote* nativeObj, ref Autodesk.Revit.Proxy.DB.TextNoteProxy managedObj,
         _api_proxytype_tag_refclass _Constant_4)
     {
-        eeo(nativeObj, ref managedObj);
+        ConvertTextNoteToManaged(nativeObj, ref managedObj);
     }
 
     internal static unsafe void MarshalTextNoteOptionsToNative(ref Autodesk.Revit.Proxy.DB.TextNoteOptionsProxy managedObj,
@@ -2786,7 +2786,7 @@ internal partial class Module1
     internal static unsafe void MarshalLeaderToManaged(Leader* nativeObj, ref Autodesk.Revit.Proxy.DB.LeaderProxy managedObj,
         _api_proxytype_tag_refclass _Constant_4)
     {
-        een(nativeObj, ref managedObj);
+        ConvertLeaderToManaged(nativeObj, ref managedObj);
     }
 
     internal static unsafe void MarshalFormattedTextToManaged(asj* nativeObj, ref Autodesk.Revit.Proxy.DB.FormattedTextProxy managedObj,
@@ -2798,7 +2798,7 @@ internal partial class Module1
         }
         else
         {
-            eel(nativeObj, ref managedObj);
+            ConvertFormattedTextToManaged(nativeObj, ref managedObj);
         }
     }
 
@@ -2864,7 +2864,7 @@ internal partial class Module1
         }
         else
         {
-            edr(nativeObj, ref managedObj);
+            ConvertParamFormattingToManaged(nativeObj, ref managedObj);
         }
     }
 
@@ -2882,12 +2882,12 @@ internal partial class Module1
 
     /// <summary>
     /// Unlike the owner-tag overload, this one does no null check and passes the holder straight to
-    /// eel.
+    /// ConvertFormattedTextToManaged.
     /// </summary>
     internal static unsafe void MarshalFormattedTextToManaged(asj* nativeObj, ref Autodesk.Revit.Proxy.DB.FormattedTextProxy managedObj,
         _api_proxytype_tag_refclass _Constant_4)
     {
-        eel(nativeObj, ref managedObj);
+        ConvertFormattedTextToManaged(nativeObj, ref managedObj);
     }
 
     /// <summary>
@@ -3043,12 +3043,12 @@ internal partial class Module1
         ref Autodesk.Revit.Proxy.DB.AnnotationLabelParameterFormattingProxy managedObj,
         _api_proxytype_tag_refclass _Constant_4)
     {
-        edr(nativeObj, ref managedObj);
+        ConvertParamFormattingToManaged(nativeObj, ref managedObj);
     }
 
     internal static unsafe void DestroyWithAllocator(crs.atl* _Al, std.atj* _Ptr)
     {
-        elw(_Ptr);
+        DestroyInPlace(_Ptr);
     }
 
     internal static unsafe double** Forward(double** _Arg)
@@ -3125,7 +3125,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyElement(crs.atl* h, std.atj* p)
     {
-        elw(p);
+        DestroyInPlace(p);
     }
 
     internal static unsafe ARuntimeClass** Forward(ARuntimeClass** _Arg)
@@ -3203,7 +3203,7 @@ internal partial class Module1
     internal static unsafe void ConstructNode(atu* _Al, std.atz* _Ptr, std.piecewise_construct_t* _Segment_tag, std.ats* _Val1_tuple,
         std.ExceptionPtrRef* _Val2_tuple)
     {
-        elz(_Al, _Ptr, _Segment_tag, _Val1_tuple, _Val2_tuple);
+        ConstructNodeValue(_Al, _Ptr, _Segment_tag, _Val1_tuple, _Val2_tuple);
     }
 
     internal static unsafe void AssignPointer(std.atr** _Obj, std.atr** h)
@@ -3305,7 +3305,7 @@ internal partial class Module1
 
     internal static unsafe uint GetMaxNodeCount(atu* _Al)
     {
-        return emr(_Al);
+        return MaxNodeCount(_Al);
     }
 
     internal static unsafe atu* GetAllocatorConst(std.atp* h)
@@ -3325,11 +3325,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The head node comes from enb and is stored in the first field.
+    /// The head node comes from AllocateHeadNode and is stored in the first field.
     /// </summary>
     internal static unsafe void InitializeTreeHead(std.atp* h)
     {
-        *(long*)h = (long)enb((atu*)h);
+        *(long*)h = (long)AllocateHeadNode((atu*)h);
     }
 
     internal static unsafe ARuntimeClass** GetTupleValue(std.ats* _Tuple)
@@ -3415,7 +3415,7 @@ internal partial class Module1
     internal static unsafe void CopyPointers(void* toObj, void* fromObj, ulong count)
     {
         ulong _Size = count * 8;
-        enu(toObj, _Size, fromObj, _Size);
+        memmove_s(toObj, _Size, fromObj, _Size);
     }
 
     internal static unsafe void ReleaseUnusedNodes(ulong A_0, void* A_1)
@@ -3497,22 +3497,23 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when managed startup is pending and dfd is clear, or when native startup is pending,
-    /// dfj is clear and the native startup state is still at its default.
+    /// True when managed startup is pending and managedStartupComplete is clear, or when native
+    /// startup is pending, nativeStartupComplete is clear and the native startup state is still at
+    /// its default.
     /// </summary>
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool ShouldRunManagedExit()
     {
         int result;
-        result = ((!(IsManagedStartupPending() && !dfd)) ? ((IsNativeStartupPending() && !dfj && __scrt_current_native_startup_state == default(__scrt_native_startup_state)) ? 1 : 0) : 1);
+        result = ((!(IsManagedStartupPending() && !managedStartupComplete)) ? ((IsNativeStartupPending() && !nativeStartupComplete && __scrt_current_native_startup_state == default(__scrt_native_startup_state)) ? 1 : 0) : 1);
         return (byte)result != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupComplete()
     {
-        return dfb;
+        return defaultDomainStarted;
     }
 
     internal static void ResetFlagFf()
@@ -3551,13 +3552,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Records the failure message first, so a throw from eoh reports this stage.
+    /// Records the failure message first, so a throw from InitializeDefaultAppDomain reports this stage.
     /// </summary>
     [SecuritySafeCritical]
     internal static unsafe void FailLoadDefaultAppDomain(b.LanguageSupport* h)
     {
         SetLoadFailureMessage((auj*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        eoh();
+        InitializeDefaultAppDomain();
     }
 
     /// <summary>
@@ -3578,22 +3579,23 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs the exit callbacks, then clears dfd; if dfg is set the C runtime is torn down and the
-    /// native startup state reset; dfj is cleared last.
+    /// Runs the exit callbacks, then clears managedStartupComplete; if ownsNativeRuntime is set, the
+    /// C runtime is torn down and the native startup state reset; nativeStartupComplete is cleared
+    /// last.
     /// </summary>
     [SecurityCritical]
     internal static unsafe int RunExitCallback(void* cookie)
     {
         _exit_callback();
-        dfd = false;
-        if (dfg)
+        managedStartupComplete = false;
+        if (ownsNativeRuntime)
         {
             _cexit();
             __scrt_current_native_startup_state = default(__scrt_native_startup_state);
-            dfg = false;
+            ownsNativeRuntime = false;
         }
 
-        dfj = false;
+        nativeStartupComplete = false;
         return 0;
     }
 
@@ -3608,7 +3610,7 @@ internal partial class Module1
     {
         if (exitCallbackCount != 0 && Interlocked.Exchange(ref unloadInProgress, 1) == 0)
         {
-            bool p = Interlocked.Decrement(ref dfe) == 0;
+            bool p = Interlocked.Decrement(ref loadCount) == 0;
             RunAppExitCallback();
             if (p)
             {
@@ -3628,7 +3630,7 @@ internal partial class Module1
     {
         try
         {
-            bool p = Interlocked.Decrement(ref dfe) == 0;
+            bool p = Interlocked.Decrement(ref loadCount) == 0;
             RunAppExitCallback();
             if (p)
             {
@@ -3679,11 +3681,11 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref dfe);
+                Interlocked.Increment(ref loadCount);
                 _a__ = true;
             }
 
-            eov(h);
+            InitializeModule(h);
         }
         catch (System.Exception innerException)
         {
@@ -3771,14 +3773,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The stored pointer is cleared before epk installs the new value.
+    /// The stored pointer is cleared before StoreLockObject installs the new value.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static unsafe void SetManagedHandleValue(object value)
     {
         managedHandle = null;
-        epk(value);
+        StoreLockObject(value);
     }
 
     [DebuggerStepThrough]
@@ -3787,7 +3789,7 @@ internal partial class Module1
     internal static bool HasLockObject()
     {
         int result;
-        result = ((epl() != null) ? 1 : 0);
+        result = ((GetLockObject() != null) ? 1 : 0);
         return (byte)result != 0;
     }
 
@@ -3808,7 +3810,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// When the count returns to zero the lock object is released through epm, so every enter needs
+    /// When the count returns to zero the lock object is released by FreeLockObject, so each enter needs
     /// exactly one matching exit.
     /// </summary>
     [DebuggerStepThrough]
@@ -3818,7 +3820,7 @@ internal partial class Module1
         lockDepth += -1;
         if (lockDepth == 0)
         {
-            epm();
+            FreeLockObject();
         }
     }
 
@@ -3826,14 +3828,14 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static void EnterMonitor()
     {
-        Monitor.Enter(epl());
+        Monitor.Enter(GetLockObject());
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static void ExitMonitor()
     {
-        Monitor.Exit(epl());
+        Monitor.Exit(GetLockObject());
     }
 
     /// <summary>
@@ -3905,9 +3907,9 @@ internal partial class Module1
         if (EnsureLockObject() == p)
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
-            dhg = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            dhk = dhg;
-            dhh = 32uL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32uL;
             n = 1;
         }
 

@@ -26,8 +26,8 @@ public unsafe class ModuleTests
     /// </summary>
     private static void Reload()
     {
-        Module1.dfb = false;
-        Module1.dfd = false;
+        Module1.defaultDomainStarted = false;
+        Module1.managedStartupComplete = false;
         Module1.LoadModule();
     }
 
@@ -39,12 +39,12 @@ public unsafe class ModuleTests
     [Fact]
     public void LoadingTheLibraryRanTheModulesInitialisation()
     {
-        Assert.True(Module1.dfe >= 1);
+        Assert.True(Module1.loadCount >= 1);
         Assert.True(Module1.IsStartupComplete());
         Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
         Assert.Equal(b.Progress.Finished, Module1.loadProgress);
         Assert.Equal(1, Module1.exitCallbackCount);
-        Assert.True(Module1.dhg != null && Module1.__onexitbegin_app_domain != null);
+        Assert.True(Module1.__onexitbegin_m != null && Module1.__onexitbegin_app_domain != null);
         Assert.True(Module1.HasLockObject());
         fixed (ATL.CNilStringData* nil = &Module1.nilStringData)
         {
@@ -55,8 +55,8 @@ public unsafe class ModuleTests
     [Fact]
     public void AFailingLoadStepIsReportedWithItsStagesMessage()
     {
-        int loads = Module1.dfe;
-        Module1.dfb = Module1.dfd = Module1.dfj = false;
+        int loads = Module1.loadCount;
+        Module1.defaultDomainStarted = Module1.managedStartupComplete = Module1.nativeStartupComplete = false;
         Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
         b.LanguageSupport* support = stackalloc b.LanguageSupport[1];
         Module1.CreateLanguageSupportHandle(support);
@@ -65,13 +65,13 @@ public unsafe class ModuleTests
             b.ModuleLoadException thrown = Assert.Throws<b.ModuleLoadException>(() => Module1.LoadCppModule(support));
             Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", thrown.Message);
             Assert.IsType<b.OpenMPWithMultipleAppdomainsException>(thrown.InnerException);
-            Assert.Equal(loads, Module1.dfe);
+            Assert.Equal(loads, Module1.loadCount);
         }
         finally
         {
             Module1.FreeLanguageSupportHandle(support);
             Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-            Module1.dfb = Module1.dfd = Module1.dfj = true;
+            Module1.defaultDomainStarted = Module1.managedStartupComplete = Module1.nativeStartupComplete = true;
             // The failed load ran and freed the app domain's exit list.
             Module1._initatexit_app_domain();
         }
@@ -81,7 +81,7 @@ public unsafe class ModuleTests
     public void AFailureWhileReleasingAFailedLoadIsNestedWithTheFirst()
     {
         Assert.Equal(0, Module1._atexit_m(&Failing));
-        Module1.dfe = 1;
+        Module1.loadCount = 1;
         b.LanguageSupport* support = stackalloc b.LanguageSupport[1];
         Module1.CreateLanguageSupportHandle(support);
         InvalidOperationException first = new InvalidOperationException("load step failed");
@@ -111,10 +111,10 @@ public unsafe class ModuleTests
         }
 
         Assert.Equal(0, Module1._atexit_m(&Last));
-        Module1.dfe = 1;
+        Module1.loadCount = 1;
         Module1.exitCallbackCount = 0;
         Module1.OnDomainUnload(null, EventArgs.Empty);
-        Assert.Equal(1, Module1.dfe);
+        Assert.Equal(1, Module1.loadCount);
         Module1.exitCallbackCount = 1;
         try
         {
@@ -123,8 +123,8 @@ public unsafe class ModuleTests
             Assert.Equal(34, Ran.Count);
             Assert.Equal(2, Ran[0]);
             Assert.Equal(1, Ran[33]);
-            Assert.Equal(0, Module1.dfe);
-            Assert.False(Module1.IsStartupComplete() || Module1.dfd || Module1.dfg || Module1.dfj);
+            Assert.Equal(0, Module1.loadCount);
+            Assert.False(Module1.IsStartupComplete() || Module1.managedStartupComplete || Module1.ownsNativeRuntime || Module1.nativeStartupComplete);
             Assert.Equal(__scrt_native_startup_state.uninitialized, Module1.__scrt_current_native_startup_state);
             // Both lists gave back the lock depth they took, so the lock object is gone.
             Assert.False(Module1.TryEnterMonitor());
@@ -155,11 +155,11 @@ public unsafe class ModuleTests
     public void TheLockNestsAndTheMonitorFollowsIt()
     {
         int depth = Module1.lockDepth;
-        object lockObject = Module1.epl();
+        object lockObject = Module1.GetLockObject();
         Assert.True(Module1.EnsureLockObject());
         Assert.True(Module1.EnsureLockObject());
         Assert.Equal(depth + 2, Module1.lockDepth);
-        Assert.Same(lockObject, Module1.epl());
+        Assert.Same(lockObject, Module1.GetLockObject());
         Assert.True(Module1.TryEnterMonitor());
         Assert.True(Monitor.IsEntered(lockObject));
         Assert.True(Module1.TryExitMonitor());
@@ -167,7 +167,7 @@ public unsafe class ModuleTests
         Module1.ReleaseLockDepth();
         Module1.ReleaseLockDepth();
         Assert.Equal(depth, Module1.lockDepth);
-        Assert.Same(lockObject, Module1.epl());
+        Assert.Same(lockObject, Module1.GetLockObject());
     }
 
     [Fact]

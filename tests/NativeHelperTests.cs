@@ -77,7 +77,7 @@ public unsafe class NativeHelperTests
         Assert.Equal("Room 101", new string(Module1.GetAStringChars(&text)));
         Module1.DestroyAString(&text);
 
-        Module1.dns();
+        Module1.DetachStringManager();
         Module1.InitializeStringManager();
         fixed (ATL.CNilStringData* nil = &Module1.nilStringData)
         {

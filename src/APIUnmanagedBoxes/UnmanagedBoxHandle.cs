@@ -17,7 +17,7 @@ internal struct UnmanagedBoxHandle
 	{
 		if (A_0 != null)
 		{
-			Module1.egv((UnmanagedBoxData*)A_0, (UnmanagedBoxData*)A_1);
+			Module1.AssignUnmanagedBox((UnmanagedBoxData*)A_0, (UnmanagedBoxData*)A_1);
 		}
 	}
 

@@ -45,8 +45,8 @@ internal class ElementProxy : IDisposable
 
 	/// <summary>
 	/// Frees as TextRangeProxy does: Dispose deletes directly; finalization hands the object to the
-	/// running application's hospice, else deletes it only when Module1.dlo says that is safe. The
-	/// pointer is cleared either way, so a second call does nothing.
+	/// running application's hospice, else deletes it only when Module1.CanDeleteInFinalizer says
+	/// that is safe. The pointer is cleared either way, so a second call does nothing.
 	/// </summary>
 	private unsafe void ReleaseNativeObject([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
@@ -57,11 +57,11 @@ internal class ElementProxy : IDisposable
 			{
 				Module1.delete(nativeObject);
 			}
-			else if (Module1.dlp() != null)
+			else if (Module1.GetRunningApplication() != null)
 			{
-				Module1.cyc(Module1.dhu(Module1.dlp()), nativeObject);
+				Module1.AddToHospice(Module1.GetDiscardedObjectsHospice(Module1.GetRunningApplication()), nativeObject);
 			}
-			else if (Module1.dlo())
+			else if (Module1.CanDeleteInFinalizer())
 			{
 				Module1.delete(nativeObject);
 			}

@@ -45,11 +45,11 @@ namespace Autodesk.Revit.Proxy.DB
                     // Direct delete happens only on explicit disposal.
                     Module1.delete((void*)ownedObject, 8ul);
                 }
-                else if (Module1.dlp() != null)
+                else if (Module1.GetRunningApplication() != null)
                 {
-                    Module1.cyc(Module1.dhu(Module1.dlp()), m_pOwnedObject);
+                    Module1.AddToHospice(Module1.GetDiscardedObjectsHospice(Module1.GetRunningApplication()), m_pOwnedObject);
                 }
-                else if (Module1.dlo())
+                else if (Module1.CanDeleteInFinalizer())
                 {
                     Module1.delete((void*)m_pOwnedObject, 8ul);
                 }
