@@ -1,6 +1,6 @@
 /*
  * Stand-in for the host application's native side (HostNative): the calls that the library's
- * jobs reach, each doing its work in plain C. The host application itself is a plain stand-in:
+ * code reaches, each doing its work in plain C. The host application itself is a plain stand-in:
  * an application that runs or not, with a hospice for objects discarded by finalizers.
  * memmove is the C library's own, found through this library's dependencies.
  * Built by src/TextProxies.csproj into libHostNative.so.

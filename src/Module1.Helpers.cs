@@ -6,8 +6,8 @@ using System.Threading;
 using Autodesk.Revit.Proxy.DB;
 
 /// <summary>
-/// The members of Module1 that its callers use under these names: module start and exit, the lock,
-/// the boxes, native storage and strings, marshaling, and the discarded-objects hospice.
+/// Module1's start and exit, its lock, the boxes, native storage and strings, the conversions behind
+/// marshaling, and the discarded-objects hospice.
 /// </summary>
 internal partial class Module1
 {
