@@ -81,7 +81,7 @@ internal partial class Module1
     [ModuleInitializer]
     internal static unsafe void LoadModule()
     {
-        b.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         CreateLanguageSupportHandle(&languageSupport);
         try
         {
@@ -97,7 +97,7 @@ internal partial class Module1
     /// The module's initialisation. The fields start from their initial values; then each stage
     /// records its failure message before it runs, so a throw reports the stage it came from.
     /// </summary>
-    internal static unsafe void InitializeModule(b.LanguageSupport* h)
+    internal static unsafe void InitializeModule(CrtImplementationDetails.LanguageSupport* h)
     {
         ResetFlagFf();
         ResetFlagDew();
@@ -108,10 +108,10 @@ internal partial class Module1
         ResetUnloadProgress();
         FailLoadDefaultAppDomain(h);
         SetLoadFailureMessage((auj*)h, "The C++ module failed to load during appdomain initialization.\n");
-        loadProgress = b.Progress.Started;
+        loadProgress = CrtImplementationDetails.Progress.Started;
         _initatexit_app_domain();
         exitCallbackCount = 1;
-        loadProgress = b.Progress.Finished;
+        loadProgress = CrtImplementationDetails.Progress.Finished;
         RegisterUnloadEvents(h);
     }
 
@@ -124,12 +124,12 @@ internal partial class Module1
     {
         if (ShouldRunManagedExit())
         {
-            initProgress = b.Progress.Started;
+            initProgress = CrtImplementationDetails.Progress.Started;
             if (IsNativeStartupPending() && !nativeStartupComplete)
             {
                 if (__scrt_current_native_startup_state == __scrt_native_startup_state.initializing)
                 {
-                    throw new b.OpenMPWithMultipleAppdomainsException();
+                    throw new CrtImplementationDetails.OpenMPWithMultipleAppdomainsException();
                 }
 
                 __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
@@ -148,7 +148,7 @@ internal partial class Module1
 
             KeepAliveCookie(null);
             defaultDomainStarted = true;
-            initProgress = b.Progress.Finished;
+            initProgress = CrtImplementationDetails.Progress.Finished;
         }
     }
 
@@ -169,14 +169,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ShutdownRuntime()
     {
-        finalProgress = b.Progress.Started;
+        finalProgress = CrtImplementationDetails.Progress.Started;
         if (IsStartupComplete())
         {
             RunExitCallback(null);
             defaultDomainStarted = false;
         }
 
-        finalProgress = b.Progress.Finished;
+        finalProgress = CrtImplementationDetails.Progress.Finished;
     }
 
     /// <summary>
@@ -221,9 +221,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _app_exit_callback()
     {
-        unloadProgress = b.Progress.Started;
+        unloadProgress = CrtImplementationDetails.Progress.Started;
         RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain, ref __exit_list_size_app_domain);
-        unloadProgress = b.Progress.Finished;
+        unloadProgress = CrtImplementationDetails.Progress.Finished;
     }
 
     /// <summary>

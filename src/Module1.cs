@@ -12,10 +12,10 @@ internal partial class Module1
     internal static int unloadInProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress loadProgress;
+    internal static CrtImplementationDetails.Progress loadProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress unloadProgress;
+    internal static CrtImplementationDetails.Progress unloadProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int exitCallbackCount;
@@ -24,10 +24,10 @@ internal partial class Module1
     internal static bool domainExitPending;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress initProgress;
+    internal static CrtImplementationDetails.Progress initProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress finalProgress;
+    internal static CrtImplementationDetails.Progress finalProgress;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
@@ -3449,22 +3449,22 @@ internal partial class Module1
 
     internal static void ThrowNestedLoadException(System.Exception innerException, System.Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowLoadException(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowLoadException(string errorMessage, System.Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterModuleUninitializer(System.EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     /// <summary>
@@ -3533,29 +3533,29 @@ internal partial class Module1
 
     internal static void ResetInitProgress()
     {
-        initProgress = default(b.Progress);
+        initProgress = default(CrtImplementationDetails.Progress);
     }
 
     internal static void ResetLoadProgress()
     {
-        loadProgress = default(b.Progress);
+        loadProgress = default(CrtImplementationDetails.Progress);
     }
 
     internal static void ResetFinalProgress()
     {
-        finalProgress = default(b.Progress);
+        finalProgress = default(CrtImplementationDetails.Progress);
     }
 
     internal static void ResetUnloadProgress()
     {
-        unloadProgress = default(b.Progress);
+        unloadProgress = default(CrtImplementationDetails.Progress);
     }
 
     /// <summary>
     /// Records the failure message first, so a throw from InitializeDefaultAppDomain reports this stage.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe void FailLoadDefaultAppDomain(b.LanguageSupport* h)
+    internal static unsafe void FailLoadDefaultAppDomain(CrtImplementationDetails.LanguageSupport* h)
     {
         SetLoadFailureMessage((auj*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultAppDomain();
@@ -3566,7 +3566,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* h)
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* h)
     {
         SetLoadFailureMessage((auj*)h, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(OnDomainUnload);
@@ -3626,7 +3626,7 @@ internal partial class Module1
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void ReleaseLanguageSupport(b.LanguageSupport* h, System.Exception innerException)
+    internal static unsafe void ReleaseLanguageSupport(CrtImplementationDetails.LanguageSupport* h, System.Exception innerException)
     {
         try
         {
@@ -3648,14 +3648,14 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* CreateLanguageSupportHandle(b.LanguageSupport* h)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* CreateLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* h)
     {
         AllocManagedHandle((auj*)h);
         return h;
     }
 
     [SecurityCritical]
-    internal static unsafe void FreeLanguageSupportHandle(b.LanguageSupport* h)
+    internal static unsafe void FreeLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* h)
     {
         FreeManagedHandle((auj*)h);
     }
@@ -3668,7 +3668,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void LoadCppModule(b.LanguageSupport* h)
+    internal static unsafe void LoadCppModule(CrtImplementationDetails.LanguageSupport* h)
     {
         bool _a__ = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -3939,7 +3939,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>

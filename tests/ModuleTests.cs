@@ -42,7 +42,7 @@ public unsafe class ModuleTests
         Assert.True(Module1.loadCount >= 1);
         Assert.True(Module1.IsStartupComplete());
         Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
-        Assert.Equal(b.Progress.Finished, Module1.loadProgress);
+        Assert.Equal(CrtImplementationDetails.Progress.Finished, Module1.loadProgress);
         Assert.Equal(1, Module1.exitCallbackCount);
         Assert.True(Module1.__onexitbegin_m != null && Module1.__onexitbegin_app_domain != null);
         Assert.True(Module1.HasLockObject());
@@ -58,13 +58,13 @@ public unsafe class ModuleTests
         int loads = Module1.loadCount;
         Module1.defaultDomainStarted = Module1.managedStartupComplete = Module1.nativeStartupComplete = false;
         Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-        b.LanguageSupport* support = stackalloc b.LanguageSupport[1];
+        CrtImplementationDetails.LanguageSupport* support = stackalloc CrtImplementationDetails.LanguageSupport[1];
         Module1.CreateLanguageSupportHandle(support);
         try
         {
-            b.ModuleLoadException thrown = Assert.Throws<b.ModuleLoadException>(() => Module1.LoadCppModule(support));
+            CrtImplementationDetails.ModuleLoadException thrown = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Module1.LoadCppModule(support));
             Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", thrown.Message);
-            Assert.IsType<b.OpenMPWithMultipleAppdomainsException>(thrown.InnerException);
+            Assert.IsType<CrtImplementationDetails.OpenMPWithMultipleAppdomainsException>(thrown.InnerException);
             Assert.Equal(loads, Module1.loadCount);
         }
         finally
@@ -82,14 +82,14 @@ public unsafe class ModuleTests
     {
         Assert.Equal(0, Module1._atexit_m(&Failing));
         Module1.loadCount = 1;
-        b.LanguageSupport* support = stackalloc b.LanguageSupport[1];
+        CrtImplementationDetails.LanguageSupport* support = stackalloc CrtImplementationDetails.LanguageSupport[1];
         Module1.CreateLanguageSupportHandle(support);
         InvalidOperationException first = new InvalidOperationException("load step failed");
         try
         {
-            b.ModuleLoadExceptionHandlerException thrown =
-                Assert.Throws<b.ModuleLoadExceptionHandlerException>(() => Module1.ReleaseLanguageSupport(support, first));
-            Assert.Equal(b.ModuleLoadException.Nested, thrown.Message);
+            CrtImplementationDetails.ModuleLoadExceptionHandlerException thrown =
+                Assert.Throws<CrtImplementationDetails.ModuleLoadExceptionHandlerException>(() => Module1.ReleaseLanguageSupport(support, first));
+            Assert.Equal(CrtImplementationDetails.ModuleLoadException.Nested, thrown.Message);
             Assert.Same(first, thrown.InnerException);
             Assert.Equal("exit entry failed", thrown.NestedException.Message);
         }
@@ -142,11 +142,11 @@ public unsafe class ModuleTests
     [Fact]
     public void TheUninitializerRunsItsHandlersNewestFirst()
     {
-        b.ModuleUninitializer uninitializer = (b.ModuleUninitializer)Activator.CreateInstance(typeof(b.ModuleUninitializer), true);
+        CrtImplementationDetails.ModuleUninitializer uninitializer = (CrtImplementationDetails.ModuleUninitializer)Activator.CreateInstance(typeof(CrtImplementationDetails.ModuleUninitializer), true);
         List<int> order = new List<int>();
         uninitializer.AddHandler((source, arguments) => order.Add(1));
         uninitializer.AddHandler((source, arguments) => order.Add(2));
-        typeof(b.ModuleUninitializer).GetMethod("SingletonDomainUnload", BindingFlags.NonPublic | BindingFlags.Instance)
+        typeof(CrtImplementationDetails.ModuleUninitializer).GetMethod("SingletonDomainUnload", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(uninitializer, new object[] { null, EventArgs.Empty });
         Assert.Equal(new[] { 2, 1 }, order);
     }

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// The loader's handle: holds at offset zero the GC handle of the current load failure message.

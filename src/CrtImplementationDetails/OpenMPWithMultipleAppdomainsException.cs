@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Has no message constructor; only the default and serialization ones.

@@ -1,4 +1,4 @@
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// How far one stage of loading or unloading has got; the default is not started.

@@ -1,4 +1,4 @@
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Marker type whose Module is this module, for resolving its method tokens.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b;
+namespace CrtImplementationDetails;
 
 /// <summary>
 /// Thrown when releasing a failed load fails again; carries the load's exception as the inner one
