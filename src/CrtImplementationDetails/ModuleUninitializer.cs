@@ -75,7 +75,7 @@ internal class ModuleUninitializer : Stack
 		{
 			RuntimeHelpers.PrepareConstrainedRegions();
 			Monitor.Enter(@lock, ref flag);
-			IEnumerator enumerator = ((IEnumerable)this).GetEnumerator();
+			IEnumerator enumerator = GetEnumerator();
 			try
 			{
 				// Stack enumeration yields newest first, undoing setup in reverse order.

@@ -18,6 +18,6 @@ internal struct exception_ptr
 	[SpecialName]
 	public static unsafe void Destroy(exception_ptr* A_0)
 	{
-		Module1.__ExceptionPtrDestroy((void*)A_0);
+		Module1.__ExceptionPtrDestroy(A_0);
 	}
 }

@@ -43,7 +43,7 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     // Direct delete happens only on explicit disposal.
-                    Module1.delete((void*)ownedObject, 8ul);
+                    Module1.delete(ownedObject, 8ul);
                 }
                 else if (Module1.GetRunningApplication() != null)
                 {
@@ -51,7 +51,7 @@ namespace Autodesk.Revit.Proxy.DB
                 }
                 else if (Module1.CanDeleteInFinalizer())
                 {
-                    Module1.delete((void*)m_pOwnedObject, 8ul);
+                    Module1.delete(m_pOwnedObject, 8ul);
                 }
                 m_pOwnedObject = null;
             }
