@@ -945,7 +945,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNotSupported()
     {
-        return 0 != 0;
+        return false;
     }
 
     internal static unsafe void ReleaseCriticalSection(ATL.CComCriticalSection* h)
@@ -988,7 +988,7 @@ internal partial class Module1
         char* result;
         if (*(long*)h == 0)
         {
-            return (char*)0;
+            return null;
         }
 
         uint byteLen = SysStringByteLen((char*)*(long*)h);
@@ -1085,7 +1085,7 @@ internal partial class Module1
 
     internal static unsafe void* GetInitializerAddress(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* h)
     {
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe void InitializeStringManager()
@@ -1095,7 +1095,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* h)
     {
-        __ExceptionPtrDestroy((void*)h);
+        __ExceptionPtrDestroy(h);
     }
 
     [SpecialName]
@@ -1220,13 +1220,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsFieldLocationPrimary(FieldLocation* h)
     {
-        return 1 != 0;
+        return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsFieldLocationSecondary(FieldLocation* h)
     {
-        return 0 != 0;
+        return false;
     }
 
     /// <summary>
@@ -1658,7 +1658,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxSize(std.cc* h)
     {
-        return 9223372036854775807uL;
+        return long.MaxValue;
     }
 
     [SpecialName]
@@ -1733,7 +1733,7 @@ internal partial class Module1
     {
         *(long*)_Capacity += 1;
         ulong _Count = (ulong)*(long*)_Capacity;
-        if (_Count > 9223372036854775807)
+        if (_Count > long.MaxValue)
         {
             ThrowLengthError();
         }
@@ -1768,7 +1768,7 @@ internal partial class Module1
 
     internal static long MaxDifference()
     {
-        return 9223372036854775807L;
+        return long.MaxValue;
     }
 
     internal static unsafe std.qf* AddressOf(std.qf* _Val)
@@ -1916,7 +1916,7 @@ internal partial class Module1
     internal static unsafe char* AllocateForCount(std.sq* _Al, ulong* _Count)
     {
         ulong _Num_wide_blocks = (ulong)*(long*)_Count;
-        if (_Num_wide_blocks > 9223372036854775807)
+        if (_Num_wide_blocks > long.MaxValue)
         {
             ThrowLengthError();
         }
@@ -1972,7 +1972,7 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSize(std.sq* A_0)
     {
-        return 9223372036854775807uL;
+        return long.MaxValue;
     }
 
     internal static unsafe void CopyChar(sbyte* _Left, sbyte* _Right)
@@ -2007,7 +2007,7 @@ internal partial class Module1
     {
         if (_Bytes == 0)
         {
-            return (void*)0;
+            return null;
         }
 
         if (_Bytes >= 4096)
@@ -2023,7 +2023,7 @@ internal partial class Module1
 
     internal static unsafe char* AllocateChars(std.sq* h, ulong _Count)
     {
-        if (_Count > 9223372036854775807)
+        if (_Count > long.MaxValue)
         {
             ThrowLengthError();
         }
@@ -2042,7 +2042,7 @@ internal partial class Module1
     /// </summary>
     internal static ulong GetWideByteCount(ulong _Count)
     {
-        if (_Count > 9223372036854775807)
+        if (_Count > long.MaxValue)
         {
             ThrowLengthError();
         }
@@ -3817,7 +3817,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static void ExitLockDepth()
     {
-        lockDepth += -1;
+        lockDepth--;
         if (lockDepth == 0)
         {
             FreeLockObject();
