@@ -99,8 +99,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void InitializeModule(CrtImplementationDetails.LanguageSupport* h)
     {
-        ResetFlagFf();
-        ResetFlagDew();
+        ResetExitCallbackCount();
+        ResetUnloadInProgress();
         ResetDomainExitPending();
         ResetInitProgress();
         ResetLoadProgress();

@@ -3516,12 +3516,12 @@ internal partial class Module1
         return defaultDomainStarted;
     }
 
-    internal static void ResetFlagFf()
+    internal static void ResetExitCallbackCount()
     {
         exitCallbackCount = 0;
     }
 
-    internal static void ResetFlagDew()
+    internal static void ResetUnloadInProgress()
     {
         unloadInProgress = 0;
     }
@@ -3661,7 +3661,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The increment sits in a finally block of a constrained region so that the counter and _a__
+    /// The increment sits in a finally block of a constrained region, so the count and loadCounted
     /// always agree, even if a thread abort arrives there. On failure the count is released only if
     /// it was taken, and the last stored message goes out with the load exception.
     /// </summary>
@@ -3670,7 +3670,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void LoadCppModule(CrtImplementationDetails.LanguageSupport* h)
     {
-        bool _a__ = false;
+        bool loadCounted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -3682,14 +3682,14 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref loadCount);
-                _a__ = true;
+                loadCounted = true;
             }
 
             InitializeModule(h);
         }
         catch (System.Exception innerException)
         {
-            if (_a__)
+            if (loadCounted)
             {
                 ReleaseLanguageSupport(h, innerException);
             }
@@ -3698,7 +3698,7 @@ internal partial class Module1
         }
         catch
         {
-            if (_a__)
+            if (loadCounted)
             {
                 ReleaseLanguageSupport(h, null);
             }
